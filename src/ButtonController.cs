@@ -1,0 +1,14 @@
+using UnityEngine;
+
+/// <summary>
+/// Forwards a button press to the calculation type setter.
+/// </summary>
+public class ButtonController : MonoBehaviour
+{
+    public Calculations calculations;
+
+    void add()
+    {
+        calculations.SetCalcTypeToAdd();
+    }
+}
