@@ -5,10 +5,7 @@ public static class Colors
     public static Color WhiteChalkColor = new Color(1, 1, 1);
     public static Color HighlightColorYellow = new Color(1f, 0.95f, 0, 0.7f);
     public static Color ApplyColorGreen = new Color(0.5f, 0.82f, 0.38f, 0.7f);
-    /// <summary>
-    /// Color components are 0..1, so values above 1 here do not give a dark red.
-    /// </summary>
-    public static Color ResetColorRed = new Color(89, 50, 43, 1);
+    public static Color ResetColorRed = new Color(89 / 255f, 50 / 255f, 43 / 255f, 1);
     public static Color FourWinsRed = new Color(1f, 0.35f, 0.38f, 1f);
     public static Color FourWinsYellow = new Color(1f, 0.93f, 0.27f, 1f);
     public static Color FourWinsGreen = new Color(0.47f, 0.95f, 0.27f, 1f);

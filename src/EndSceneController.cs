@@ -102,6 +102,7 @@ public class EndSceneController : MonoBehaviour
         }
 
         highscores[highscores.Length - 1 - zweiterZaehler] = new HighscoreField(InputField.GetComponent<InputField>().text, endStats.Score, endStats.FinishedBoards, endStats.TilesEliminated, endStats.DiceRolled, endStats.HighestPointsPerGame);
+        GlobalManager.SaveHighscoreData();
     }
 
     /// <summary>

@@ -103,13 +103,11 @@ public class FourWinsAIController : MonoBehaviour
     }
 
     /// <summary>
-    /// field is cached from the calculator at start. Difficulty is forced to Challenge here,
-    /// overriding any inspector value.
+    /// field is cached from the calculator at start.
     /// </summary>
     void Start()
     {
         field = Players.calc.tileField;
-        MyDifficulty = AIDifficulty.Challenge;
     }
 
     // Update is called once per frame

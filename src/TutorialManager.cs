@@ -373,10 +373,9 @@ public class TutorialManager : MonoBehaviour
 
             ReduceDiceRollsLeft();
         }
-        // This branch does not set isCurrentlyChanging, so a second press during the roll starts
-        // another roll.
         if ( _tutorialStep == 14 && !isCurrentlyChanging)
         {
+            isCurrentlyChanging = true;
             foreach(GameObject o in Panel.Dices)
             {
                 o.SetActive(true);

@@ -187,9 +187,9 @@ public class TutorialTexts
     /// </summary>
     public string GetTutorialTextsForStep(int step)
     {
-        // Only EN selects English. Every other LanguageSettings value falls through to German,
-        // including any value without its own list.
-        if (_lang != GlobalManager.LanguageSettings.EN)
+        // Only German selects the German list; every other LanguageSettings value, US included,
+        // gets English.
+        if (_lang == GlobalManager.LanguageSettings.German)
         {
             return _de_tutorialTexts[step];
 

@@ -1,6 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
-using Enums;
+using static Enums;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -313,8 +313,7 @@ namespace MathManiac.FourWins
 
             if (isRoundEnd) return;
             // this ensures that there wont be a player change when won and animation is playing
-            // And if AI plays, it should not be called
-            if (Players.GameMode == GameMode.PlayerVsPlayer)
+            if (Players.GameMode == SettingsController.PlayMode.OnePerRound)
                 Players.ChangePlayer();
         }
 
@@ -342,7 +341,7 @@ namespace MathManiac.FourWins
             yield return new WaitForEndOfFrame();
             StartNewRound();
             StartNewDiceRoll();
-            // The player changes here in every game mode, not only PlayerVsPlayer, and only after
+            // The player changes here in every game mode, not only OnePerRound, and only after
             // the blinking has finished.
             Players.ChangePlayer();
         }
