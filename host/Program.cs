@@ -143,10 +143,11 @@ public static class Program
                 Input.Release(1);
                 break;
             case "type" when parts.Length == 3:
-                var field = Find(parts[1])?.GetComponent<InputField>();
+                var typed = Find(parts[1]);
+                var field = typed?.GetComponent<InputField>();
                 if (field != null && field.interactable)
                     Engine.Step(() => field.text = parts[2]);
-                else
+                else if (typed != null)
                     Console.WriteLine(parts[1] + " takes no typing");
                 break;
             case "wait" when parts.Length == 2 && float.TryParse(parts[1], NumberStyles.Float, CultureInfo.InvariantCulture, out var seconds):

@@ -463,7 +463,7 @@ namespace UnityEngine
 
         internal static bool IsSerialized(FieldInfo field)
         {
-            return !field.IsStatic && !field.IsNotSerialized && !field.IsInitOnly
+            return !field.IsStatic && !field.IsDefined(typeof(NonSerializedAttribute)) && !field.IsInitOnly
                 && (field.IsPublic || field.IsDefined(typeof(SerializeField)))
                 && !typeof(Delegate).IsAssignableFrom(field.FieldType)
                 && !(field.FieldType.IsArray && field.FieldType.GetArrayRank() > 1);
