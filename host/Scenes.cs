@@ -10,6 +10,8 @@ public static partial class Scenes
     {
         Engine.Scenes["GameScene"] = GameScene;
         Engine.Scenes["GameEndScene"] = GameEndScene;
+        Engine.Scenes["FourWinsSettings"] = FourWinsSettings;
+        Engine.Scenes["FourWinsScene"] = FourWinsScene;
     }
 
     /// <summary>

@@ -25,6 +25,8 @@ public static class ScreenPrinter
                 output.WriteLine(go.name + ": " + go.GetComponent<Image>().sprite?.name);
             if (go.GetComponent<RectTransform>() != null)
                 output.WriteLine("overlay: " + go.name);
+            if (go.GetComponent<Player>() is Player player)
+                output.WriteLine(go.name + " colour: " + ColorName(player.PlayerColor));
             if (Operators.Contains(go.name) && go.GetComponent<Image>()?.sprite?.name.EndsWith("selected") == true)
                 output.WriteLine("operator: " + go.name);
         }
@@ -32,6 +34,15 @@ public static class ScreenPrinter
         var tiles = visible.Select(go => go.GetComponent<Tile>()).Where(tile => tile != null).ToList();
         foreach (var row in tiles.GroupBy(tile => System.Math.Round(tile.transform.position.y, 2)).OrderByDescending(row => row.Key))
             output.WriteLine(string.Concat(row.OrderBy(tile => tile.transform.position.x).Select(Cell)));
+    }
+
+    /// <summary>
+    /// The name the game's Colors class gives the colour.
+    /// </summary>
+    private static string ColorName(Color color)
+    {
+        var named = typeof(Colors).GetFields().FirstOrDefault(field => (Color)field.GetValue(null) == color);
+        return named?.Name ?? color.ToString();
     }
 
     /// <summary>
