@@ -12,6 +12,7 @@ public static partial class Scenes
         Engine.Scenes["GameEndScene"] = GameEndScene;
         Engine.Scenes["FourWinsSettings"] = FourWinsSettings;
         Engine.Scenes["FourWinsScene"] = FourWinsScene;
+        Engine.Scenes["Tutorial"] = Tutorial;
     }
 
     /// <summary>
