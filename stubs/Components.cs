@@ -21,7 +21,7 @@ namespace UnityEngine
 
     public class Camera : Behaviour
     {
-        public float aspect = 16f / 9f;
+        public float aspect = 1f;
 
         /// <summary>
         /// The scene's camera.

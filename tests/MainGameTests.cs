@@ -170,7 +170,7 @@ public class MainGameTests : GameTest
 
         var printed = Do("click RerollButton", "wait 2", "click RerollButton", "wait 2", "click RerollButton", "wait 2", "click RerollButton", "wait 1");
         Assert.Equal("0", Calc.lifesLeftController.LifeLeftText.text);
-        Assert.Equal(Colors.ResetColorRed, Calc.lifesLeftController.LifeLeftText.color);
+        Assert.Equal(new Color(89 / 255f, 50 / 255f, 43 / 255f), Calc.lifesLeftController.LifeLeftText.color);
         Assert.False(IsShown("Dice1"));
         printed += Do("wait 3");
 
