@@ -296,8 +296,14 @@ namespace UnityEngine
             while (coroutine.routines.Count > 0)
             {
                 var routine = coroutine.routines.Peek();
-                bool more = false;
-                Guard(() => more = routine.MoveNext());
+                bool more = false, failed = true;
+                Guard(() =>
+                {
+                    more = routine.MoveNext();
+                    failed = false;
+                });
+                if (failed)
+                    coroutine.routines.Clear();
                 if (coroutine.done)
                     return;
                 if (!more)
