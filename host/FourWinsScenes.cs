@@ -1,4 +1,5 @@
 // Stand-ins for the engine's scene files of the four-wins mode: FourWinsSettings and FourWinsScene.
+using System.Linq;
 using MathManiac.FourWins;
 using UnityEngine;
 using UnityEngine.Events;
@@ -15,21 +16,11 @@ public static partial class Scenes
         settings.Player2 = NameInput("Player2Name", "Player 2");
 
         settings.WidthGroup = Kit.Object("WidthGroup").AddComponent<ToggleGroup>();
-        for (int width = 7; width <= 11; width++)
-        {
-            int value = width;
-            var toggle = Toggle("Width" + width, settings.WidthGroup, on => { if (on) settings.SetFieldWidth(value); });
-            if (width == 7)
-                settings.Width7 = toggle;
-        }
+        var widths = Enumerable.Range(7, 5).Select(width => NumberToggle("Width", width, settings.WidthGroup, settings.SetFieldWidth)).ToArray();
+        settings.Width7 = widths[0];
         settings.HeightGroup = Kit.Object("HeightGroup").AddComponent<ToggleGroup>();
-        for (int height = 4; height <= 7; height++)
-        {
-            int value = height;
-            var toggle = Toggle("Height" + height, settings.HeightGroup, on => { if (on) settings.SetFieldHeight(value); });
-            if (height == 5)
-                settings.Height5 = toggle;
-        }
+        var heights = Enumerable.Range(4, 4).Select(height => NumberToggle("Height", height, settings.HeightGroup, settings.SetFieldHeight)).ToArray();
+        settings.Height5 = heights[1];
 
         settings.MaxNumberGroup = Kit.Object("MaxNumberGroup").AddComponent<ToggleGroup>();
         settings.MaxNumber50 = NumberToggle("MaxNumber", 50, settings.MaxNumberGroup, settings.SetMaxNumber);
@@ -163,11 +154,7 @@ public static partial class Scenes
         calc.calcNumber = Kit.Text("Result").gameObject.AddComponent<CalculationNumber>();
         calc.calcNumber.CalcText = calc.calcNumber.GetComponent<Text>();
 
-        var sprites = calc.CalculationSprites;
-        Kit.Image("Plus", sprites[0]).gameObject.AddComponent<Button>().onClick.AddListener(calc.SetCalcTypeToAdd);
-        Kit.Image("Minus", sprites[2]).gameObject.AddComponent<Button>().onClick.AddListener(calc.SetCalcTypeToSub);
-        Kit.Image("Multiply", sprites[4]).gameObject.AddComponent<Button>().onClick.AddListener(calc.SetCalcTypeToMul);
-        Kit.Image("Divide", sprites[6]).gameObject.AddComponent<Button>().onClick.AddListener(calc.SetCalcTypeToDiv);
+        Kit.OperatorButtons(calc.CalculationSprites, calc.SetCalcTypeToAdd, calc.SetCalcTypeToSub, calc.SetCalcTypeToMul, calc.SetCalcTypeToDiv);
         Kit.Button("Apply", calc.ApplyCalculatedNumberToField);
         Kit.Button("Reset", calc.ResetAllDice);
         var endTurn = Kit.Button("EndTurn", players.ChangePlayer).gameObject;

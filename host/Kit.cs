@@ -7,6 +7,8 @@ using UnityEngine.UI;
 
 public static class Kit
 {
+    public static readonly string[] Operators = { "Plus", "Minus", "Multiply", "Divide" };
+
     public static GameObject Object(string name, GameObject parent = null)
     {
         var go = new GameObject(name);
@@ -67,8 +69,16 @@ public static class Kit
     /// </summary>
     public static Sprite[] OperatorSprites()
     {
-        string[] names = { "Plus", "Minus", "Multiply", "Divide" };
-        return Sprites(8, i => names[i / 2] + (i % 2 == 1 ? " selected" : ""));
+        return Sprites(8, i => Operators[i / 2] + (i % 2 == 1 ? " selected" : ""));
+    }
+
+    /// <summary>
+    /// The Plus, Minus, Multiply and Divide buttons, each showing its plain sprite.
+    /// </summary>
+    public static void OperatorButtons(Sprite[] sprites, params UnityAction[] onClick)
+    {
+        for (int i = 0; i < Operators.Length; i++)
+            Image(Operators[i], sprites[2 * i]).gameObject.AddComponent<Button>().onClick.AddListener(onClick[i]);
     }
 
     /// <summary>

@@ -70,11 +70,7 @@ public static partial class Scenes
         calc.calcNumber = Kit.Text("Result").gameObject.AddComponent<CalculationNumber>();
         calc.calcNumber.CalcText = calc.calcNumber.GetComponent<Text>();
 
-        var sprites = calc.borderedButtonsSprites;
-        Kit.Image("Plus", sprites[0]).gameObject.AddComponent<Button>().onClick.AddListener(calc.SetCalcTypeToAdd);
-        Kit.Image("Minus", sprites[2]).gameObject.AddComponent<Button>().onClick.AddListener(calc.SetCalcTypeToSub);
-        Kit.Image("Multiply", sprites[4]).gameObject.AddComponent<Button>().onClick.AddListener(calc.SetCalcTypeToMul);
-        Kit.Image("Divide", sprites[6]).gameObject.AddComponent<Button>().onClick.AddListener(calc.SetCalcTypeToDiv);
+        Kit.OperatorButtons(calc.borderedButtonsSprites, calc.SetCalcTypeToAdd, calc.SetCalcTypeToSub, calc.SetCalcTypeToMul, calc.SetCalcTypeToDiv);
         var apply = Kit.Button("Apply", calc.ApplyCalculatedNumberToField).gameObject.AddComponent<Text>();
         var reset = Kit.Button("Reset", calc.ResetAllDice).gameObject.AddComponent<Text>();
         calc.diceRollButton = Kit.Button("RerollButton", () => calc.StartNewDiceRoll(false)).gameObject;

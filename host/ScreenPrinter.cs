@@ -7,8 +7,6 @@ using UnityEngine.UI;
 
 public static class ScreenPrinter
 {
-    private static readonly string[] Operators = { "Plus", "Minus", "Multiply", "Divide" };
-
     public static void Show(TextWriter output)
     {
         output.WriteLine("--- " + Engine.ActiveScene + " at " + Engine.Time.ToString("0.00") + " s");
@@ -27,7 +25,7 @@ public static class ScreenPrinter
                 output.WriteLine("overlay: " + go.name);
             if (go.GetComponent<Player>() is Player player)
                 output.WriteLine(go.name + " colour: " + ColorName(player.PlayerColor));
-            if (Operators.Contains(go.name) && go.GetComponent<Image>()?.sprite?.name.EndsWith("selected") == true)
+            if (Kit.Operators.Contains(go.name) && go.GetComponent<Image>()?.sprite?.name.EndsWith("selected") == true)
                 output.WriteLine("operator: " + go.name);
         }
 

@@ -50,12 +50,11 @@ public static partial class Scenes
         }
 
         var sprites = Kit.OperatorSprites();
-        string[] operators = { "Plus", "Minus", "Multiply", "Divide" };
-        panel.Functions = new GameObject[operators.Length];
-        for (int i = 0; i < operators.Length; i++)
+        panel.Functions = new GameObject[Kit.Operators.Length];
+        for (int i = 0; i < Kit.Operators.Length; i++)
         {
             int function = i + 1;
-            var button = Kit.Image(operators[i], sprites[2 * i], panel.gameObject).gameObject;
+            var button = Kit.Image(Kit.Operators[i], sprites[2 * i], panel.gameObject).gameObject;
             var change = button.AddComponent<TutorialFunctionsChange>();
             change.Default = sprites[2 * i];
             change.Active = sprites[2 * i + 1];
