@@ -229,16 +229,6 @@ namespace UnityEngine
             get { return parent == null ? this : parent.root; }
         }
 
-        public int childCount
-        {
-            get { return children.Count; }
-        }
-
-        public Transform GetChild(int index)
-        {
-            return children[index];
-        }
-
         /// <summary>
         /// Keeps the world position, as Unity does by default.
         /// </summary>

@@ -33,11 +33,6 @@ namespace UnityEngine
             this.y = y;
             this.z = z;
         }
-
-        public override string ToString()
-        {
-            return "(" + x + ", " + y + ", " + z + ")";
-        }
     }
 
     /// <summary>
@@ -136,11 +131,6 @@ namespace UnityEngine
         public static float deltaTime
         {
             get { return Engine.FrameTime; }
-        }
-
-        public static float time
-        {
-            get { return (float)Engine.Time; }
         }
     }
 
