@@ -124,17 +124,12 @@ public static class Program
             return;
         switch (parts[0])
         {
-            case "click" when parts.Length == 1:
-                Input.Press(0);
-                Engine.Step();
-                Input.Release(0);
-                break;
             case "click":
-                var target = Find(parts[1]);
-                if (target == null)
+                var target = parts.Length == 1 ? null : Find(parts[1]);
+                if (parts.Length > 1 && target == null)
                     return;
                 Input.Press(0);
-                Engine.Step(() => Click(target));
+                Engine.Step(target == null ? null : () => Click(target));
                 Input.Release(0);
                 break;
             case "rightclick":

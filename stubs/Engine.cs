@@ -394,7 +394,7 @@ namespace UnityEngine
             copy.name = original.name + "(Clone)";
             foreach (var pair in map.ToArray())
                 if (pair.Key is Component source && !(source is Transform))
-                    foreach (var field in CopiedFields(source.GetType()))
+                    foreach (var field in SerializedFields(source.GetType(), true))
                         field.SetValue(pair.Value, CopyValue(field.GetValue(source), map));
             building--;
             AwakePending();
@@ -446,28 +446,21 @@ namespace UnityEngine
         }
 
         /// <summary>
-        /// The engine's own components keep all their state; a script keeps its serialized fields.
+        /// The fields Unity's serializer keeps, base classes included; with engineState, the engine's
+        /// own components keep all their state.
         /// </summary>
-        private static IEnumerable<FieldInfo> CopiedFields(Type type)
+        internal static IEnumerable<FieldInfo> SerializedFields(Type type, bool engineState = false)
         {
-            for (var t = type; t != typeof(Component) && t != typeof(MonoBehaviour); t = t.BaseType)
+            for (var t = type; t != null && t != typeof(object) && t != typeof(Component) && t != typeof(MonoBehaviour); t = t.BaseType)
             {
-                bool engineType = t.Assembly == typeof(Engine).Assembly;
+                bool whole = engineState && t.Assembly == typeof(Engine).Assembly;
                 foreach (var field in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-                    if (engineType || IsSerialized(field))
+                    if (whole || IsSerialized(field))
                         yield return field;
             }
         }
 
-        private static IEnumerable<FieldInfo> SerializedFields(Type type)
-        {
-            for (var t = type; t != null && t != typeof(Component) && t != typeof(MonoBehaviour); t = t.BaseType)
-                foreach (var field in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-                    if (IsSerialized(field))
-                        yield return field;
-        }
-
-        internal static bool IsSerialized(FieldInfo field)
+        private static bool IsSerialized(FieldInfo field)
         {
             return !field.IsStatic && !field.IsDefined(typeof(NonSerializedAttribute)) && !field.IsInitOnly
                 && (field.IsPublic || field.IsDefined(typeof(SerializeField)))

@@ -2,6 +2,7 @@
 // [SerializeField] fields, no properties, enums as numbers.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Serialization;
@@ -14,12 +15,7 @@ namespace UnityEngine
         {
             protected override List<MemberInfo> GetSerializableMembers(Type objectType)
             {
-                var members = new List<MemberInfo>();
-                for (var t = objectType; t != null && t != typeof(object); t = t.BaseType)
-                    foreach (var field in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-                        if (Engine.IsSerialized(field))
-                            members.Add(field);
-                return members;
+                return Engine.SerializedFields(objectType).ToList<MemberInfo>();
             }
 
             protected override JsonProperty CreateProperty(MemberInfo member, MemberSerialization memberSerialization)
