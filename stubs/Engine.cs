@@ -131,7 +131,8 @@ namespace UnityEngine
         public static void Step(Action input = null)
         {
             frame++;
-            foreach (var behaviour in Behaviours())
+            var behaviours = Behaviours();
+            foreach (var behaviour in behaviours)
             {
                 if (behaviour.awoken && !behaviour.started && Runs(behaviour))
                 {
@@ -139,10 +140,10 @@ namespace UnityEngine
                     Send(behaviour, "Start");
                 }
             }
-            foreach (var behaviour in Behaviours())
+            foreach (var behaviour in behaviours)
                 if (behaviour.started && Runs(behaviour))
                     Send(behaviour, "FixedUpdate");
-            foreach (var behaviour in Behaviours())
+            foreach (var behaviour in behaviours)
                 if (behaviour.started && Runs(behaviour))
                     Send(behaviour, "Update");
             if (input != null)
@@ -337,16 +338,17 @@ namespace UnityEngine
         internal static void StopCoroutinesBelow(GameObject go)
         {
             foreach (var component in go.components)
-            {
                 if (component is MonoBehaviour behaviour)
-                {
-                    foreach (var coroutine in behaviour.coroutines)
-                        coroutine.done = true;
-                    behaviour.coroutines.Clear();
-                }
-            }
+                    StopCoroutines(behaviour);
             foreach (var child in go.transform.children)
                 StopCoroutinesBelow(child.gameObject);
+        }
+
+        private static void StopCoroutines(MonoBehaviour behaviour)
+        {
+            foreach (var coroutine in behaviour.coroutines)
+                coroutine.done = true;
+            behaviour.coroutines.Clear();
         }
 
         internal static void Destroy(Object obj)
@@ -361,8 +363,7 @@ namespace UnityEngine
             {
                 component.gameObject.components.Remove(component);
                 if (component is MonoBehaviour behaviour)
-                    foreach (var coroutine in behaviour.coroutines)
-                        coroutine.done = true;
+                    StopCoroutines(behaviour);
                 component.destroyed = true;
                 return;
             }
