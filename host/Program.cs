@@ -71,8 +71,8 @@ public static class Program
 
         Engine.Reset();
         Finished = false;
-        Application.dataPath = Path.GetFullPath(data);
-        Directory.CreateDirectory(Application.dataPath);
+        Application.persistentDataPath = Path.GetFullPath(data);
+        Directory.CreateDirectory(Application.persistentDataPath);
         if (seed.HasValue)
             UnityEngine.Random.InitState(seed.Value);
 

@@ -42,11 +42,11 @@ public static class GlobalManager
     /// <summary>
     /// applies the store path for saving highscore data
     /// </summary>
-    public static string HIGHSCORE_PATH = Path.Combine(Application.dataPath, "highscore.json");
+    public static string HIGHSCORE_PATH = Path.Combine(Application.persistentDataPath, "highscore.json");
     /// <summary>
     /// applies the store path for saving game purpose
     /// </summary>
-    public static string SAVE_GAME_PATH = Path.Combine(Application.dataPath, "lastGame.json");
+    public static string SAVE_GAME_PATH = Path.Combine(Application.persistentDataPath, "lastGame.json");
     public static GameSettings gameSetting = new GameSettings();
     /// <summary>
     /// sets a global singleton for sound

@@ -1,4 +1,4 @@
-// Stand-in for Unity's PlayerPrefs: ints and strings, kept in a file in Application.dataPath.
+// Stand-in for Unity's PlayerPrefs: ints and strings, kept in a file in Application.persistentDataPath.
 using System.Collections.Generic;
 using System.IO;
 using Newtonsoft.Json;
@@ -17,7 +17,7 @@ namespace UnityEngine
 
         private static string FilePath
         {
-            get { return Path.Combine(Application.dataPath, "PlayerPrefs.json"); }
+            get { return Path.Combine(Application.persistentDataPath, "PlayerPrefs.json"); }
         }
 
         private static Store Data
@@ -68,7 +68,7 @@ namespace UnityEngine
         /// </summary>
         public static void Save()
         {
-            Directory.CreateDirectory(Application.dataPath);
+            Directory.CreateDirectory(Application.persistentDataPath);
             File.WriteAllText(FilePath, JsonConvert.SerializeObject(Data, Formatting.Indented));
         }
     }

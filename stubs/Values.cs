@@ -160,7 +160,7 @@ namespace UnityEngine
         /// <summary>
         /// The folder the host chooses for the game's files.
         /// </summary>
-        public static string dataPath { get; set; } = "data";
+        public static string persistentDataPath { get; set; } = "data";
     }
 
     public static class Screen

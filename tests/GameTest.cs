@@ -19,7 +19,7 @@ public abstract class GameTest
         if (Directory.Exists(DataDir))
             Directory.Delete(DataDir, true);
         Directory.CreateDirectory(DataDir);
-        Application.dataPath = DataDir;
+        Application.persistentDataPath = DataDir;
     }
 
     protected static void Start(params string[] args)
