@@ -7,7 +7,7 @@ public class ButtonController : MonoBehaviour
 {
     public Calculations calculations;
 
-    void add()
+    public void add()
     {
         calculations.SetCalcTypeToAdd();
     }

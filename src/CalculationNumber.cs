@@ -16,9 +16,8 @@ public class CalculationNumber : MonoBehaviour
 
     public void SetCalculationResult(int result)
     {
-        // Equal results are skipped, so the text is only rewritten on change. Once a negative
-        // value has been stored, later updates are ignored.
-        if (result != calculationValue && calculationValue >= 0)
+        // Equal results are skipped, so the text is only rewritten on change.
+        if (result != calculationValue)
         {
             calculationValue = result;
             CalcText.text = calculationValue.ToString();

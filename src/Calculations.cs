@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
@@ -164,9 +165,9 @@ public class Calculations : MonoBehaviour
         boardsCleared = save.BoardsCleared;
         tilesCleared = save.TilesEliminated;
         diceRolled = save.DiceRolled;
-		// boardScore is seeded from the saved best single-board score, because the save holds no
-		// separate running board score.
-		boardScore = save.HighestSinglePoints;
+		// The save holds no running board score, so it is summed from the saved board's cleared
+		// tiles, each of which scored its own number.
+		boardScore = save.tileArray.Where(tile => tile.isBlured).Sum(tile => tile._number);
 		numberOfDice = save.GetDiceCounts();
 		numberOfDiceRolls = save.DiceRollsLeft;
 		InitNumberOfDiceRolls = save.GetInitNumbersOfDiceRolls();
@@ -307,6 +308,7 @@ public class Calculations : MonoBehaviour
 				if (sub(factor1, factor2) < 0)
 				{
 				    die.SetActiveAgain(true);
+				    appliedDice.Remove(die);
                     GlobalManager.SoundManager.PlayNegative();
                     return;
 				}
@@ -323,6 +325,7 @@ public class Calculations : MonoBehaviour
 				if (factor1 % factor2 != 0)
 				{
 				    die.SetActiveAgain(true);
+				    appliedDice.Remove(die);
                     GlobalManager.SoundManager.PlayNegative();
                     return;
                 }
@@ -479,12 +482,12 @@ public class Calculations : MonoBehaviour
 			{
 			    GlobalManager.SoundManager.PlayNegative();
             }
-			else if (factor1 > Mathf.Pow(GlobalManager.gameSetting.TileCount, 2))
-			{
-                Debug.Log(GlobalManager.gameSetting.TileCount);
-			    GlobalManager.SoundManager.PlayNegative();
-            }
 		}
+		if (factor1 > Mathf.Pow(GlobalManager.gameSetting.TileCount, 2))
+		{
+            Debug.Log(GlobalManager.gameSetting.TileCount);
+		    GlobalManager.SoundManager.PlayNegative();
+        }
 	}
 
 	public void ResetAllDice()

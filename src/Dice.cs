@@ -78,6 +78,7 @@ public class Dice : MonoBehaviour {
 
     public void RollTheDice()
     {
+        isRolling = true;
         isRollingFinished = false;
     }
 

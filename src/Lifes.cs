@@ -30,14 +30,14 @@ public class Lifes {
     {
         lifes = count;
         control = controller;
-        control.SetLifeLeft(LifesLeft);
+        control?.SetLifeLeft(LifesLeft);
     }
 
     /// <summary>
-    /// new on a MonoBehaviour does not give a working scene component, so this overload can leave
-    /// the display without a valid text target.
+    /// new on a MonoBehaviour does not give a working scene component, so this overload keeps the
+    /// count without a display.
     /// </summary>
-    public Lifes(int count) : this(new LifesLeftController(), count)
+    public Lifes(int count) : this(null, count)
     {
     }
 
@@ -55,7 +55,7 @@ public class Lifes {
     {
         if (canAddLife)
             lifes++;
-        control.SetLifeLeft(LifesLeft);
+        control?.SetLifeLeft(LifesLeft);
 
     }
    
@@ -79,13 +79,13 @@ public class Lifes {
             lifes = 0;
             OnLifeHasVanished();
         }
-        control.SetLifeLeft(LifesLeft);
+        control?.SetLifeLeft(LifesLeft);
         return lifes;
     }
 
     public void InitializeLivesAtStart(int count)
     {
         lifes = count;
-		control.SetLifeLeft(LifesLeft);
+		control?.SetLifeLeft(LifesLeft);
     }
 }

@@ -12,13 +12,12 @@ public class NoButton : MonoBehaviour {
     
     private void OnMouseOver()
 	{
-		// Color takes values from 0 to 1, so values above 1 are out of range here.
-		this.gameObject.GetComponent<SpriteRenderer>().color = new Color(255, 240, 0);
+		this.gameObject.GetComponent<SpriteRenderer>().color = new Color(1, 240 / 255f, 0);
 	}
 
 	private void OnMouseExit()
 	{
-		this.gameObject.GetComponent<SpriteRenderer>().color = new Color(255, 255, 255);
+		this.gameObject.GetComponent<SpriteRenderer>().color = new Color(1, 1, 1);
 	}
 
 }

@@ -10,13 +10,11 @@ public class YesButton : MonoBehaviour
 
 	void OnMouseOver()
 	{
-		// Color takes 0..1 components, so these values clamp and show as full white plus yellow
-		// tint.
-		this.gameObject.GetComponent<SpriteRenderer>().color = new Color(255, 240, 0);
+		this.gameObject.GetComponent<SpriteRenderer>().color = new Color(1, 240 / 255f, 0);
 	}
 	
 	void OnMouseExit()
 	{
-		this.gameObject.GetComponent<SpriteRenderer>().color = new Color(255, 255, 255);
+		this.gameObject.GetComponent<SpriteRenderer>().color = new Color(1, 1, 1);
 	}
 }

@@ -107,6 +107,11 @@ public class MainGameTests : GameTest
         Do("click Plus", "click Dice2", "click Multiply", "click Dice4");
         Assert.Equal("42", TextOf("Result"));
         Assert.False(IsShown("Dice2"));
+
+        // A refused die takes no part in the result, so wiping its tile leaves the die unused.
+        Do("click Reset", "click Dice1", "click Divide", "click Dice3", "click Plus", "click Dice2", "click Apply");
+        Do("click Dice3", "click Reset");
+        Assert.True(IsShown("Dice3"));
     }
 
     [Fact]
@@ -125,19 +130,28 @@ public class MainGameTests : GameTest
         Assert.False(IsShown("Dice1"));
     }
 
+    /// <summary>
+    /// Clears all of the six's row but the six, then wipes the six with the die given.
+    /// </summary>
+    private static string WinTheBoardWithASix(string die)
+    {
+        var tiles = Calc.tileField.tiles;
+        var six = Tiles().Single(t => t.tileData._number == 6);
+        int row = six.tileData.xPosition - 1;
+        for (int j = 0; j < tiles.GetLength(1); j++)
+            if (tiles[row, j] != six)
+                tiles[row, j].tileData.isBlured = true;
+        Find<Dice>(die).actualDiceRoll = 6;
+
+        return Do("click " + die, "click Apply");
+    }
+
     [Fact]
     public void AFullRowWinsTheBoardWithTheDifficultysBonusesAndANewBoard()
     {
         StartGame("--mode", "Easy");
-        var tiles = Calc.tileField.tiles;
-        var six = Tiles().Single(t => t.tileData._number == 6);
-        int row = six.tileData.xPosition - 1;
-        for (int j = 0; j < 6; j++)
-            if (tiles[row, j] != six)
-                tiles[row, j].tileData.isBlured = true;
-        SetDice(6);
 
-        var printed = Do("click Dice1", "click Apply");
+        var printed = WinTheBoardWithASix("Dice1");
 
         Assert.Contains("sound: board cleared", printed);
         Assert.Equal((6 + 2 + 5 + 8).ToString(), TextOf("Score"));
@@ -215,6 +229,23 @@ public class MainGameTests : GameTest
         Assert.False(IsShown("Dice2"));
         Assert.Equal(faces, new[] { Find<Dice>("Dice3").actualDiceRoll, Find<Dice>("Dice4").actualDiceRoll });
         Assert.False(IsShown("Dice5"));
+    }
+
+    [Fact]
+    public void AResumedBoardScoresFromItsClearedTilesTowardsTheBestBoard()
+    {
+        StartGame("--mode", "Easy");
+        WinTheBoardWithASix("Dice1");
+        SetDice(2, 5);
+        Do("click Dice1", "click Plus", "click Dice2", "click Apply", "click ExitButton", "click Yes");
+        Assert.Equal(6, GlobalManager.LoadActualGame().HighestSinglePoints);
+
+        Start("--resume", "GameScene");
+        Do("wait 1");
+        WinTheBoardWithASix("Dice3");
+        Do("click ExitButton", "click Yes");
+
+        Assert.Equal(7 + 6, GlobalManager.LoadActualGame().HighestSinglePoints);
     }
 
     [Fact]
