@@ -1336,8 +1336,7 @@ public class FourWinsAIController : MonoBehaviour
     }
 
     /// <summary>
-    /// Single-die entries get number1 but no value, so value keeps the int default. Lookups that
-    /// compare a tile's number with value never see the die itself through these entries.
+    /// Single-die entries take the die itself as their value, with no operator.
     /// </summary>
     private void AddAllSingles(List<int> list)
     {
@@ -1346,7 +1345,8 @@ public class FourWinsAIController : MonoBehaviour
             possibleNumbers.Add(new Calculations()
             {
                 maxCalculationStep = 0,
-                number1 = item
+                number1 = item,
+                value = item
             });
         }
     }

@@ -147,6 +147,7 @@ public class SettingsController : MonoBehaviour
         {
             PlayModeDiceLeft.SetIsOnWithoutNotify(false);
             PlayModeOnePerRound.SetIsOnWithoutNotify(true);
+            SetGameMode();
         }
     }
 

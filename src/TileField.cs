@@ -64,7 +64,7 @@ public class TileField : MonoBehaviour
     }
 
     /// <summary>
-    /// Offsets per column count, e.g. 7 columns start at x=4, 8 or 9 at x=3, any other count at
+    /// Offsets per column count, e.g. 7 columns start at x=3, 8 or 9 at x=2, any other count at
     /// x=1.
     /// </summary>
     private int AddjustOffset(int count)
@@ -80,7 +80,7 @@ public class TileField : MonoBehaviour
             case 11:
                 return 1;
             default:
-                return 0;
+                return 1;
         }
     }
 
@@ -183,14 +183,15 @@ public class TileField : MonoBehaviour
             //2nd level
             for (int itY = 0; itY < this.countsPerAxis; itY++)
             {
-                // This overload resets only number, blur state and sprite, and leaves player and
-                // colour as they are.
                 var remove = UnityEngine.Random.Range(0, list.Count);
                 this.tiles[itX, itY].SetNumber(list[remove]);
                 //unblur cell
                 this.tiles[itX, itY].tileData.isBlured = false;
                 //reset sprite
                 this.tiles[itX, itY].SetTileSprite();
+                //cleanup
+                this.tiles[itX, itY].player = null;
+                this.tiles[itX, itY].GetComponent<SpriteRenderer>().color = new Color(1,1,1);
                 list.RemoveAt(remove);
             }
         }

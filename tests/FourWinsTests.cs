@@ -1,4 +1,5 @@
 using System.Linq;
+using System.Reflection;
 using MathManiac.FourWins;
 using UnityEngine;
 using UnityEngine.UI;
@@ -116,6 +117,7 @@ public class FourWinsTests : GameTest
 
         Assert.False(settings.PlayModeDiceLeft.interactable);
         Assert.True(settings.PlayModeOnePerRound.isOn);
+        Assert.Equal(SettingsController.PlayMode.OnePerRound, settings.ActivePlayMode);
         Assert.False(settings.Player2.interactable);
         Assert.Contains("takes no typing", Do("type Player2Name Bob"));
     }
@@ -194,6 +196,21 @@ public class FourWinsTests : GameTest
         Assert.True(ai.score > 0);
         Assert.Equal(Players.Players[0], Players.ActualPlayer);
         Assert.False(IsShown("AISlogan"));
+    }
+
+    [Fact]
+    public void TheComputersClaimCountsTowardsTheFullBoardReshuffle()
+    {
+        StartFourWins("click AIToggle", "click AIMedium");
+        if (!Players.ActualPlayer.IsAI)
+            Do("click EndTurn");
+        var calc = Find<FourWinsCalculation>("CalculationModule");
+        // All but one of the 7 x 5 claims that fill the board are taken to be made already.
+        typeof(FourWinsCalculation).GetField("clearedTiles", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(calc, 7 * 5 - 1);
+
+        Do("wait 26.5");
+
+        Assert.DoesNotContain(Board.Cast<Tile>(), tile => tile.player != null);
     }
 
     [Theory]

@@ -124,6 +124,7 @@ namespace MathManiac.FourWins
                         if (sub(_factor1, _factor2) < 0)
                         {
                             dice.SetActiveAgain(true);
+                            appliedDice.Remove(dice);
                             GlobalManager.SoundManager.PlayNegative();
                             return;
                         }
@@ -138,6 +139,7 @@ namespace MathManiac.FourWins
                         if (_factor1 % _factor2 != 0)
                         {
                             dice.SetActiveAgain(true);
+                            appliedDice.Remove(dice);
                             if (!Application.isEditor)
                                 GlobalManager.SoundManager.PlayNegative();
                             return; // if it can't be divided
@@ -234,8 +236,7 @@ namespace MathManiac.FourWins
             // Tile-Falls
             var firstDimensionUpperBound = tileField.tiles.GetUpperBound(0);
             var secondDimensionUpperBound = tileField.tiles.GetUpperBound(1);
-            // Every tile is scanned even after a claim. The first claim calls resetMechanics,
-            // which sets _factor1 to 0, so the remaining tiles in the scan are compared against 0.
+            // The scan ends at the first claim, since resetMechanics sets _factor1 to 0.
             for (var i = tileField.tiles.GetLowerBound(0); i <= firstDimensionUpperBound; i++)
             {
                 for (var j = tileField.tiles.GetLowerBound(1); j <= secondDimensionUpperBound; j++)
@@ -253,18 +254,19 @@ namespace MathManiac.FourWins
                         resetMechanics();
                         clearedTiles++;                     // If Players successfully should apply a number to the field, just call this line of code
                         CheckForRoundEnd();
+                        return;
                     }
                     // Scenario 2: Tile blured && contains number
                     else if (tmpTile.tileData.isBlured && tmpTile.CheckNumbers(_factor1))
                     {
                         if (!Application.isEditor) { GlobalManager.SoundManager.PlayNegative(); }
                     }
-                    // Scenario 3: Tile not within number range 
-                    else if (_factor1 > maxNumber)
-                    {
-                        if (!Application.isEditor) { GlobalManager.SoundManager.PlayNegative(); }
-                    }
                 }
+            }
+            // Scenario 3: Tile not within number range 
+            if (_factor1 > maxNumber)
+            {
+                if (!Application.isEditor) { GlobalManager.SoundManager.PlayNegative(); }
             }
 
             // Counts the dice that have already been used
@@ -642,6 +644,7 @@ namespace MathManiac.FourWins
         {
             tile.BlurThisTile(Players.ActualPlayer);
             Players.AddScore(tile.tileData._number);
+            clearedTiles++;
             CheckForRoundEnd();
         }
     }

@@ -48,10 +48,11 @@ namespace MathManiac.FourWins
 
         /// <summary>
         /// Starts the rolling of the dice, gets called on Awake.
-        /// Sets isRollingFinished to false.
+        /// Sets isRolling to true and isRollingFinished to false.
         /// </summary>
         public void RollTheDice()
         {
+            isRolling = true;
             isRollingFinished = false;
         }
 
