@@ -102,9 +102,8 @@ public class TutorialControlPanel : MonoBehaviour
         {
             foreach (GameObject o in Dices)
             {
-                // Random.value lies in [0, 1], so this gives 1 to 6, and 7 only when the value is
-                // exactly 1, which would index past a six-sprite array.
-                o.GetComponent<TutorialDices>().ChangeSprite((int)(6 * Random.value + 1));
+                // Random.Range with integers excludes the upper bound, so this gives 1 to 6.
+                o.GetComponent<TutorialDices>().ChangeSprite(Random.Range(1, 7));
             }
             t += 0.1f;
             yield return new WaitForSeconds(0.1f);
@@ -129,7 +128,7 @@ public class TutorialControlPanel : MonoBehaviour
         {
             foreach (GameObject o in Dices)
             {
-                o.GetComponent<TutorialDices>().ChangeSprite((int)(6 * Random.value + 1));
+                o.GetComponent<TutorialDices>().ChangeSprite(Random.Range(1, 7));
             }
             t += 0.1f;
             yield return new WaitForSeconds(0.1f);
@@ -152,7 +151,7 @@ public class TutorialControlPanel : MonoBehaviour
         {
             foreach (GameObject o in Dices)
             {
-                o.GetComponent<TutorialDices>().ChangeSprite((int)(6 * Random.value + 1));
+                o.GetComponent<TutorialDices>().ChangeSprite(Random.Range(1, 7));
             }
             t += 0.1f;
             yield return new WaitForSeconds(0.1f);

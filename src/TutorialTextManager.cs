@@ -9,10 +9,10 @@ using UnityEngine.UI;
 /// </summary>
 public class TutorialTextManager : MonoBehaviour
 {
-    TutorialTextManager _instance;
+    static TutorialTextManager _instance;
     public TutorialManager Manager;
 
-    public TutorialTextManager Instance
+    public static TutorialTextManager Instance
     {
         get
         {
