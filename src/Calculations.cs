@@ -214,7 +214,7 @@ public class Calculations : MonoBehaviour
 		{
 			// Each entry has the form name;roll;used;enabled;usable, and the name must match a
 			// scene object or Find returns null.
-			string[] letter = diceList[i].Split(Convert.ToChar(";"));
+			string[] letter = diceList[i].Split(';');
 			Dice die = GameObject.Find(letter[0]).GetComponent<Dice>();
 			die.actualDiceRoll = Convert.ToInt32(letter[1]);
 			die.hasAlreadyBeenUsed = Convert.ToBoolean(letter[2]);

@@ -985,15 +985,15 @@ public class FourWinsAIController : MonoBehaviour
         Debug.Log("Start-Calculating-AI-Values");
         var watch = new System.Diagnostics.Stopwatch();
         watch.Start();
-        // Expects exactly five dice. actualDiceRoll is cast to int and read as the die's face for
-        // the 1..6 loops below.
+        // Expects exactly five dice. actualDiceRoll is read as the die's face for the 1..6 loops
+        // below.
         FourWinsDice[] dice = Players.calc.dice;
         List<int> list = new List<int>();
-        list.Add((int)dice[0].actualDiceRoll);
-        list.Add((int)dice[1].actualDiceRoll);
-        list.Add((int)dice[2].actualDiceRoll);
-        list.Add((int)dice[3].actualDiceRoll);
-        list.Add((int)dice[4].actualDiceRoll);
+        list.Add(dice[0].actualDiceRoll);
+        list.Add(dice[1].actualDiceRoll);
+        list.Add(dice[2].actualDiceRoll);
+        list.Add(dice[3].actualDiceRoll);
+        list.Add(dice[4].actualDiceRoll);
 
         AddAllSingles(list);
 
@@ -1371,7 +1371,7 @@ public class FourWinsAIController : MonoBehaviour
                 result = a * b;
                 break;
             case CalculationWay.Div:
-                result = (float)a / (float)b;
+                result = (float)a / b;
                 break;
         }
 

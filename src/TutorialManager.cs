@@ -173,7 +173,7 @@ public class TutorialManager : MonoBehaviour
     /// </summary>
     IEnumerator PlayAnimation(CalcStates state)
     {
-        _animator.SetInteger(animatorState, System.Convert.ToInt32(state));
+        _animator.SetInteger(animatorState, (int)state);
         yield return new WaitForSeconds(1f);
         _animator.SetInteger(animatorState, 0);
     }
