@@ -1004,7 +1004,6 @@ public class FourWinsAIController : MonoBehaviour
         {
             if (list.Contains(i))
             {
-                int number1 = i;
                 // List.Remove drops only the first occurrence, so with two 3s rolled the inner
                 // loops can still pick the other 3.
                 list.Remove(i);
@@ -1017,7 +1016,6 @@ public class FourWinsAIController : MonoBehaviour
 
                     if (list.Contains(j))
                     {
-                        var number2 = j;
                         list.Remove(j);
 
                         // Expressions are built strictly left to right, each new die applied to
@@ -1080,7 +1078,6 @@ public class FourWinsAIController : MonoBehaviour
 
                             if (list.Contains(k))
                             {
-                                var number3 = k;
                                 list.Remove(k);
 
                                 foreach (var item in n1n2)
@@ -1150,7 +1147,6 @@ public class FourWinsAIController : MonoBehaviour
 
                                     if (list.Contains(l))
                                     {
-                                        var number4 = l;
                                         list.Remove(l);
 
                                         foreach (var item in n1n2n3)
@@ -1331,8 +1327,7 @@ public class FourWinsAIController : MonoBehaviour
             }
         }
         watch.Stop();
-        var calcTime = watch.Elapsed;
-        Debug.Log("Calculation-Stopped-Watchtime:" + calcTime.ToString(@"mm\:ss\.fff"));
+        Debug.Log("Calculation-Stopped-Watchtime:" + watch.Elapsed.ToString(@"mm\:ss\.fff"));
     }
 
     /// <summary>

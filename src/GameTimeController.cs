@@ -47,15 +47,13 @@ public class GameTimeController : MonoBehaviour {
 
         while (timeRemaining > 0f)
         {
-            EventHandler<GameTimeEventArgs> handler = SecondPassed;
-            handler?.Invoke(this, new GameTimeEventArgs { hasTimerFinished = false});
+            SecondPassed?.Invoke(this, new GameTimeEventArgs { hasTimerFinished = false});
             yield return new WaitForSecondsRealtime(1f);
             timeRemaining--;
         }
 
         // When the remaining time reaches zero, one last event fires with hasTimerFinished true.
-        EventHandler<GameTimeEventArgs> handler2 = SecondPassed;
-        handler2?.Invoke(this, new GameTimeEventArgs { hasTimerFinished = true });
+        SecondPassed?.Invoke(this, new GameTimeEventArgs { hasTimerFinished = true });
 
 			
         yield return new WaitForEndOfFrame();

@@ -122,7 +122,6 @@ public static class GlobalManager
             {
                 jsonInput = streamReader.ReadToEnd();
             }
-            var saveGameData = new SaveGameData();
             // Returns null only when no file exists; a malformed file throws in FromJson instead.
             return JsonUtility.FromJson<SaveGameData>(jsonInput);
         }

@@ -15,8 +15,7 @@ public class LifesLeftController : MonoBehaviour {
     /// </summary>
     public void ChangeColorToRed()
     {
-        // The color is copied channel by channel from the shared reset red.
-        LifeLeftText.color = new Color(Colors.ResetColorRed.r, Colors.ResetColorRed.g, Colors.ResetColorRed.b, Colors.ResetColorRed.a);
+        LifeLeftText.color = Colors.ResetColorRed;
     }
 
     /// <summary>

@@ -69,7 +69,6 @@ public class TutorialTextManager : MonoBehaviour
             Debug.Log("");
             if (justClickedDown)
             {
-                justClickedDown = true;
                 i = text.Length - 1;
                 Debug.Log(true);
             }

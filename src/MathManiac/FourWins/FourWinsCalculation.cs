@@ -268,11 +268,6 @@ namespace MathManiac.FourWins
             {
                 if (!Application.isEditor) { GlobalManager.SoundManager.PlayNegative(); }
             }
-
-            // Counts the dice that have already been used
-            int zaehler = 0;
-            foreach (var dice in dices)
-                if (dice.hasAlreadyBeenUsed) zaehler++;
         }
 
         /// <summary>
