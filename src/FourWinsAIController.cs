@@ -180,9 +180,7 @@ public class FourWinsAIController : MonoBehaviour
             //2 . look if ther is an opponent who is close to wining
             var OpponentWinPossible = IsOpponentCloseToWin();
             Debug.Log($"Is there a Win-Option for opponent: {OpponentWinPossible}");
-            // Uses the separate ArePossibleNumersWipeable helper; it has the same body as
-            // ArePossibleNumbersWipeable.
-            wipeableWinning = ArePossibleNumersWipeable(OpponentTiles);
+            wipeableWinning = ArePossibleNumbersWipeable(OpponentTiles);
             Debug.Log($"Are opponent winning tiles wipeable: {wipeableWinning}");
 
             var blockOpponentWin = TryBlockOpponentWinNumber(wipeableWinning);
@@ -920,21 +918,6 @@ public class FourWinsAIController : MonoBehaviour
         return true;
     }
 
-    private bool ArePossibleNumersWipeable(List<Tile> opponentTiles)
-    {
-        if (opponentTiles.Count == 0) return false;
-
-        foreach (var tile in opponentTiles)
-        {
-            foreach (var item in possibleNumbers)
-            {
-                if (tile.tileData._number == item.value) return true;
-            }
-        }
-
-        return false;
-    }
-
     /// <summary>
     /// Taking a possible win is not certain below Challenge: 0.85, 0.6, 0.4 and 0.15 by level.
     /// </summary>
@@ -966,10 +949,10 @@ public class FourWinsAIController : MonoBehaviour
     /// True when at least one listed tile carries a number some chain produces, so a later random
     /// pick can find one.
     /// </summary>
-    private bool ArePossibleNumbersWipeable(List<Tile> winTiles)
+    private bool ArePossibleNumbersWipeable(List<Tile> tiles)
     {
-        if (winTiles.Count == 0) return false;
-        foreach (var tile in winTiles)
+        if (tiles.Count == 0) return false;
+        foreach (var tile in tiles)
         {
             foreach (var item in possibleNumbers)
             {
