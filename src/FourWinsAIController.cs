@@ -38,8 +38,8 @@ public class FourWinsAIController : MonoBehaviour
         Challenge = 16
     }
     /// <summary>
-    /// none must stay 0. WipeTile tests operators against 0, and new Calculations rely on none as
-    /// the "no further step" marker.
+    /// none is the "no further step" marker: new Calculations start with it and WipeTile stops at
+    /// it.
     /// </summary>
     public enum CalculationWay
     {
@@ -463,9 +463,8 @@ public class FourWinsAIController : MonoBehaviour
         yield return new WaitForSeconds(WaitTime);
 
         // A chain stops at the first none operator, since the constructor sets all four to none
-        // and the builders fill them in order. The cast-free comparison with 0 relies on none
-        // being 0.
-        if (calc.calcW1 != 0)
+        // and the builders fill them in order.
+        if (calc.calcW1 != CalculationWay.none)
         {
             Players.calc.AI_Set_Calculation(calc.calcW1);
             yield return new WaitForSeconds(WaitTime);
@@ -474,7 +473,7 @@ public class FourWinsAIController : MonoBehaviour
             yield return new WaitForSeconds(WaitTime);
         }
 
-        if (calc.calcW2 != 0)
+        if (calc.calcW2 != CalculationWay.none)
         {
             Players.calc.AI_Set_Calculation(calc.calcW2);
             yield return new WaitForSeconds(WaitTime);
@@ -483,7 +482,7 @@ public class FourWinsAIController : MonoBehaviour
             yield return new WaitForSeconds(WaitTime);
         }
 
-        if (calc.calcW3 != 0)
+        if (calc.calcW3 != CalculationWay.none)
         {
             Players.calc.AI_Set_Calculation(calc.calcW3);
             yield return new WaitForSeconds(WaitTime);
@@ -492,7 +491,7 @@ public class FourWinsAIController : MonoBehaviour
             yield return new WaitForSeconds(WaitTime);
         }
 
-        if (calc.calcW4 != 0)
+        if (calc.calcW4 != CalculationWay.none)
         {
             Players.calc.AI_Set_Calculation(calc.calcW4);
             yield return new WaitForSeconds(WaitTime);

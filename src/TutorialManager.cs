@@ -175,7 +175,7 @@ public class TutorialManager : MonoBehaviour
     {
         _animator.SetInteger(animatorState, (int)state);
         yield return new WaitForSeconds(1f);
-        _animator.SetInteger(animatorState, 0);
+        _animator.SetInteger(animatorState, (int)CalculatorBehaviour.CalculatorState.Idle);
     }
      
     #endregion
@@ -236,9 +236,9 @@ public class TutorialManager : MonoBehaviour
         if (isTalking) 
         { 
             // Moves the mouth blend shape between 0 and 100 along a sine wave while talking.
-            SRenderer.SetBlendShapeWeight(0, 50 * (Mathf.Sin(speechWave) + 1));         
+            SRenderer.SetBlendShapeWeight((int)CalculatorBehaviour.BlendShapeId.MouthPose, 50 * (Mathf.Sin(speechWave) + 1));         
         }
-        else SRenderer.SetBlendShapeWeight(0, 0);
+        else SRenderer.SetBlendShapeWeight((int)CalculatorBehaviour.BlendShapeId.MouthPose, 0);
 
         speechWave += 14 * Time.deltaTime;
     }
@@ -273,12 +273,12 @@ public class TutorialManager : MonoBehaviour
         }
         if (_tutorialStep == 3)
         {
-            _animator.SetInteger(animatorState, 5);
+            _animator.SetInteger(animatorState, (int)CalcStates.ShowFromRight);
             StartCoroutine(Panel.Fading());
         }
         if (_tutorialStep == 4)
         {
-            _animator.SetInteger(animatorState, 1);
+            _animator.SetInteger(animatorState, (int)CalcStates.ShowToLeft);
             FunctionIndicator.SetActive(true);
         }
         if (_tutorialStep == 6)
@@ -291,7 +291,7 @@ public class TutorialManager : MonoBehaviour
         if (_tutorialStep == 7)
         {
             RerollIndicator.SetActive(false);
-            _animator.SetInteger(animatorState, 4);
+            _animator.SetInteger(animatorState, (int)CalcStates.ShowToRight);
             TenIndicator.SetActive(true);
         }
         if (_tutorialStep == 8)
@@ -300,7 +300,7 @@ public class TutorialManager : MonoBehaviour
         }
         if (_tutorialStep == 9)
         {
-            _animator.SetInteger(animatorState, 1);
+            _animator.SetInteger(animatorState, (int)CalcStates.ShowToLeft);
             isConditionNeeded = true;
         }
         if (_tutorialStep == 10)
@@ -347,7 +347,7 @@ public class TutorialManager : MonoBehaviour
         // Steps 42 and 43 are hard-coded, so the step texts must run to 42.
         if (_tutorialStep == 42)
         {
-            _animator.SetInteger(animatorState, 7);
+            _animator.SetInteger(animatorState, (int)CalcStates.ShowToButton);
         }
         if (_tutorialStep == 43)
         {
@@ -532,10 +532,10 @@ public class TutorialManager : MonoBehaviour
 
         _mathFunction = func;
 
-        if (math == 1) AddButton.GetComponent<TutorialFunctionsChange>().SetActivation(true);
-        if (math == 2) SubButton.GetComponent<TutorialFunctionsChange>().SetActivation(true);
-        if (math == 3) MulButton.GetComponent<TutorialFunctionsChange>().SetActivation(true);
-        if (math == 4) DivButton.GetComponent<TutorialFunctionsChange>().SetActivation(true);
+        if (func == MathFunction.Add) AddButton.GetComponent<TutorialFunctionsChange>().SetActivation(true);
+        if (func == MathFunction.Subtract) SubButton.GetComponent<TutorialFunctionsChange>().SetActivation(true);
+        if (func == MathFunction.Multiply) MulButton.GetComponent<TutorialFunctionsChange>().SetActivation(true);
+        if (func == MathFunction.Divide) DivButton.GetComponent<TutorialFunctionsChange>().SetActivation(true);
     }
 
     private void AddPoints(int points)
@@ -553,7 +553,7 @@ public class TutorialManager : MonoBehaviour
             isConditionNeeded = false;
             ApplyIndicator.SetActive(false);
 
-            _animator.SetInteger(animatorState, 2);
+            _animator.SetInteger(animatorState, (int)CalcStates.ShowFromLeft);
             AddPoints(10);
 
             if (!Application.isEditor)
