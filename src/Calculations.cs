@@ -214,12 +214,12 @@ public class Calculations : MonoBehaviour
 		{
 			// Each entry has the form name;roll;used;enabled;usable, and the name must match a
 			// scene object or Find returns null.
-			string[] letter = diceList[i].Split(';');
-			Dice die = GameObject.Find(letter[0]).GetComponent<Dice>();
-			die.actualDiceRoll = Convert.ToInt32(letter[1]);
-			die.hasAlreadyBeenUsed = Convert.ToBoolean(letter[2]);
-			die.isEnabledBySettings = Convert.ToBoolean(letter[3]);
-			die.isUsable = Convert.ToBoolean(letter[4]);
+			string[] parts = diceList[i].Split(';');
+			Dice die = GameObject.Find(parts[0]).GetComponent<Dice>();
+			die.actualDiceRoll = Convert.ToInt32(parts[1]);
+			die.hasAlreadyBeenUsed = Convert.ToBoolean(parts[2]);
+			die.isEnabledBySettings = Convert.ToBoolean(parts[3]);
+			die.isUsable = Convert.ToBoolean(parts[4]);
 			die.gameObject.GetComponent<Image>().sprite = die.diceSprites[die.actualDiceRoll];
 			// A die is shown only if it is enabled, unused and usable, the same rule the live game
 			// applies.

@@ -166,21 +166,21 @@ public class PlayersController : MonoBehaviour
             Debug.Log(randomx);
             Debug.Log(randomy);
 
-            Tile tilefield = calc.tileField.tiles[randomx, randomy];
-            while (tilefield.tileData.isBlured)
+            Tile tile = calc.tileField.tiles[randomx, randomy];
+            while (tile.tileData.isBlured)
             {
                 randomx = Random.Range(0, 7);
                 randomy = Random.Range(0, 5);
                 try
                 {
-                    tilefield = calc.tileField.tiles[randomx, randomy];
+                    tile = calc.tileField.tiles[randomx, randomy];
                 }
                 catch
                 {
                     Debug.LogError(randomx.ToString() + "," + randomy.ToString());
                 }
             }
-            tilefield.BlurThisTile(ActualPlayer);
+            tile.BlurThisTile(ActualPlayer);
             ChangePlayer();
 
             i--;

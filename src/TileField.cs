@@ -197,13 +197,13 @@ public class TileField : MonoBehaviour
         }
     }
     /// <summary>
-    /// create an number list with values from 1 to squared countPerAxes
+    /// create an number list with values from 1 to countsPerAxis squared
     /// </summary>
     private List<int> GetNumberList()
     {
-        var squaredCountSquared = this.countsPerAxis * this.countsPerAxis;
+        var squaredCount = this.countsPerAxis * this.countsPerAxis;
         var list = new List<int>();
-        for (int i = 1; i <= squaredCountSquared; i++)
+        for (int i = 1; i <= squaredCount; i++)
             list.Add(i);
         return list;
     }

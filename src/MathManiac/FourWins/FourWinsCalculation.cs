@@ -427,21 +427,21 @@ namespace MathManiac.FourWins
         {
             // Start indices stop 3 short of each length so i+3 and j+3 stay in bounds; a 5 by 5
             // grid tests starts 0 and 1 on each axis. With fewer than 4 entries along either axis,
-            // no diagonal is checked. vNegative is the anti-diagonal of the same 4 by 4 block.
+            // no diagonal is checked. antiDiagonal runs the other way across the same 4 by 4 block.
             for (var i = 0; i < tileField.tiles.GetLength(0) - 3; i++)
             {
                 for (var j = 0; j < tileField.tiles.GetLength(1) - 3; j++)
                 {
-                    bool vPositive = tileField.tiles[i, j].player == Players.ActualPlayer &&
+                    bool diagonal = tileField.tiles[i, j].player == Players.ActualPlayer &&
                         tileField.tiles[i + 1, j + 1].player == Players.ActualPlayer &&
                         tileField.tiles[i + 2, j + 2].player == Players.ActualPlayer &&
                         tileField.tiles[i + 3, j + 3].player == Players.ActualPlayer;
 
-                    bool vNegative = tileField.tiles[i, j + 3].player == Players.ActualPlayer &&
+                    bool antiDiagonal = tileField.tiles[i, j + 3].player == Players.ActualPlayer &&
                                      tileField.tiles[i + 1, j + 2].player == Players.ActualPlayer &&
                                      tileField.tiles[i + 2, j + 1].player == Players.ActualPlayer &&
                                      tileField.tiles[i + 3, j].player == Players.ActualPlayer;
-                    if (vPositive)
+                    if (diagonal)
                     {
                         tileList = new List<Tile>
                         {
@@ -451,7 +451,7 @@ namespace MathManiac.FourWins
                             tileField.tiles[i+3, j+3]
                         };
                     }
-                    else if (vNegative)
+                    else if (antiDiagonal)
                     {
                         tileList = new List<Tile>
                         {
@@ -557,10 +557,10 @@ namespace MathManiac.FourWins
         /// The choice is also copied into calcType so the buttons show the AI's operator. none
         /// leaves every button unselected.
         /// </summary>
-        internal void AI_Set_Calculation(FourWinsAIController.CalculationWay calcW1)
+        internal void AI_Set_Calculation(FourWinsAIController.CalculationWay calcWay)
         {
-            Debug.Log($"SetCalculation to {calcW1}");
-            switch (calcW1)
+            Debug.Log($"SetCalculation to {calcWay}");
+            switch (calcWay)
             {
                 case FourWinsAIController.CalculationWay.Add: AI_calc_Type = Enums.CalculationType.addition; break;
                 case FourWinsAIController.CalculationWay.Sub: AI_calc_Type = Enums.CalculationType.subtraction; break;
